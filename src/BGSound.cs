@@ -1,0 +1,38 @@
+using UnityEngine;
+
+/// <summary>
+/// Survives scene loads once started; the instance is found lazily, not set in Awake.
+/// </summary>
+public class BGSound : MonoBehaviour {
+
+	private static BGSound _instance = null;
+	public static BGSound SharedInstance 
+	{ 
+		get 
+		{
+			if (_instance == null) 
+			{
+				_instance = FindObjectOfType(typeof(BGSound)) as BGSound;
+			}
+			return _instance;
+		}
+	} 
+
+	void Start()
+	{
+		DontDestroyOnLoad (gameObject);
+	}
+
+	public void PlayBGSound()
+	{
+		// The third argument is passed as true, presumably looping the background track.
+		MySound.playSound(SOUND_CLIP.BG, transform, true);
+	}
+	
+	public void PlayWinPopupSound()
+	{
+	}
+	
+	public AudioClip[] clips;
+	bool ingameSoundplaying = false;
+}
