@@ -31,6 +31,7 @@ public class BGSound : MonoBehaviour {
 	
 	public void PlayWinPopupSound()
 	{
+		MySound.playSound(SOUND_CLIP.WinPopup, transform, false);
 	}
 	
 	public AudioClip[] clips;

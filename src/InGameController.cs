@@ -72,7 +72,7 @@ public class InGameController : MonoBehaviour {
 		if (GameStates.currentState == GAME_STATE.PAUSEMENU) {
 			return;
 		}
-	
+		InGameUpdate();
 	}
 	public void InGameUpdate()
 	{
