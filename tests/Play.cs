@@ -18,6 +18,23 @@ static class Play
 		Engine.Seconds(2.5f);
 	}
 
+	public static void ToLevelSelection()
+	{
+		Start();
+		Tap(300, 500);
+		Engine.Seconds(2);
+	}
+
+	// Level selection, the level's button, then Loading until the level plays.
+	public static void StartLevel(int level, float x, float y)
+	{
+		ToLevelSelection();
+		GameManager1.SharedInstance.leveldone = level - 1;
+		PlayerPrefs.SetInt("levelfinishedArcade", level - 1);
+		Tap(x, y);
+		Engine.Seconds(12.5f);
+	}
+
 	public static bool Drew(string name) { return Engine.Drawn.Any(d => d.name == name && d.enabled); }
 
 	public static bool Logged(string text) { return Engine.Events.Contains(text); }
