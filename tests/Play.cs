@@ -33,6 +33,7 @@ static class Play
 		PlayerPrefs.SetInt("levelfinishedArcade", level - 1);
 		Tap(x, y);
 		Engine.Seconds(12.5f);
+		for (int i = 0; i < 900 && GameManager.instance.isBusy; i++) Engine.Frame();
 	}
 
 	public static bool Drew(string name) { return Engine.Drawn.Any(d => d.name == name && d.enabled); }

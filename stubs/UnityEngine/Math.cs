@@ -73,7 +73,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static readonly System.Random random = new System.Random();
+		internal static System.Random random = new System.Random();
 		public static int Range(int min, int max) { return random.Next(min, max); }
 	}
 }
