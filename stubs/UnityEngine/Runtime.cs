@@ -16,8 +16,8 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get { return 640; } }
-		public static int height { get { return 960; } }
+		public static int width { get; internal set; } = 640;
+		public static int height { get; internal set; } = 960;
 		public static int sleepTimeout;
 	}
 
