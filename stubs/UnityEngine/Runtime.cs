@@ -82,7 +82,7 @@ namespace UnityEngine
 
 	public static class QualitySettings
 	{
-		public static int level;
-		public static void SetQualityLevel(int index) { level = index; }
+		// Nothing is rendered, so the level changes nothing here.
+		public static void SetQualityLevel(int index) { }
 	}
 }
