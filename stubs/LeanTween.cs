@@ -1,11 +1,11 @@
 // Stand-in for the LeanTween tween library: LTRect, and LeanTween.move for rects with the
-// easeInOutBack ease and an onComplete message. The tweens run each frame on a hidden object that
-// is kept across scenes, as the library's own runner is.
+// easeInOutBack ease (the only one the game asks for) and an onComplete message. The tweens run
+// each frame on a hidden object that is kept across scenes, as the library's own runner is.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public enum LeanTweenType { linear, easeInOutBack }
+public enum LeanTweenType { easeInOutBack }
 
 public class LTRect
 {
@@ -20,7 +20,6 @@ public class LeanTween : MonoBehaviour
 		public LTRect target;
 		public Vector2 from, to;
 		public float duration, elapsed;
-		public LeanTweenType ease;
 		public string onComplete;
 		public GameObject onCompleteTarget;
 	}
@@ -28,7 +27,8 @@ public class LeanTween : MonoBehaviour
 	static LeanTween runner;
 	readonly List<Tween> tweens = new List<Tween>();
 
-	// The options come in name and value pairs: "ease", "onComplete" and "onCompleteTarget".
+	// The options come in name and value pairs: "ease" (always easeInOutBack),
+	// "onComplete" and "onCompleteTarget".
 	public static void move(LTRect ltRect, Vector2 to, float time, object[] optional)
 	{
 		if (runner == null)
@@ -42,7 +42,6 @@ public class LeanTween : MonoBehaviour
 		{
 			switch ((string)optional[i])
 			{
-				case "ease": tween.ease = (LeanTweenType)optional[i + 1]; break;
 				case "onComplete": tween.onComplete = (string)optional[i + 1]; break;
 				case "onCompleteTarget": tween.onCompleteTarget = (GameObject)optional[i + 1]; break;
 			}
@@ -65,7 +64,7 @@ public class LeanTween : MonoBehaviour
 		{
 			tween.elapsed += Time.deltaTime;
 			float t = Math.Min(1, tween.elapsed / tween.duration);
-			float eased = tween.ease == LeanTweenType.easeInOutBack ? EaseInOutBack(t) : t;
+			float eased = EaseInOutBack(t);
 			tween.target.rect.x = tween.from.x + (tween.to.x - tween.from.x) * eased;
 			tween.target.rect.y = tween.from.y + (tween.to.y - tween.from.y) * eased;
 			if (t < 1) continue;

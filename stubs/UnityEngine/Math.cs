@@ -43,25 +43,23 @@ namespace UnityEngine
 		public static Color yellow { get { return new Color(1, 0.92f, 0.016f, 1); } }
 	}
 
-	// Only the scale, translation and orthographic projection entries that the game's matrices use.
+	// Only the x and y scale and translation entries, which the game's GUI scaling and orthographic
+	// camera use.
 	public struct Matrix4x4
 	{
-		public float m00, m11, m22, m33, m03, m13, m23;
+		public float m00, m11, m03, m13;
 
 		public static Matrix4x4 identity { get { return Scale(new Vector3(1, 1, 1)); } }
 
-		public static Matrix4x4 Scale(Vector3 v) { return new Matrix4x4 { m00 = v.x, m11 = v.y, m22 = v.z, m33 = 1 }; }
+		public static Matrix4x4 Scale(Vector3 v) { return new Matrix4x4 { m00 = v.x, m11 = v.y }; }
 
 		public static Matrix4x4 Ortho(float left, float right, float bottom, float top, float zNear, float zFar)
 		{
 			return new Matrix4x4 {
 				m00 = 2 / (right - left), m03 = -(right + left) / (right - left),
-				m11 = 2 / (top - bottom), m13 = -(top + bottom) / (top - bottom),
-				m22 = -2 / (zFar - zNear), m23 = -(zFar + zNear) / (zFar - zNear), m33 = 1
+				m11 = 2 / (top - bottom), m13 = -(top + bottom) / (top - bottom)
 			};
 		}
-
-		public Vector3 MultiplyPoint3x4(Vector3 p) { return new Vector3(m00 * p.x + m03, m11 * p.y + m13, m22 * p.z + m23); }
 	}
 
 	public static class Mathf

@@ -38,8 +38,9 @@ namespace UnityEngine
 		// Screen points are in pixels from the bottom left; z is the distance from the camera.
 		public Vector3 WorldToScreenPoint(Vector3 point)
 		{
-			Vector3 view = projectionMatrix.MultiplyPoint3x4(point - transform.position);
-			return new Vector3((view.x + 1) / 2 * Screen.width, (view.y + 1) / 2 * Screen.height, point.z - transform.position.z);
+			Vector3 view = point - transform.position;
+			float x = projectionMatrix.m00 * view.x + projectionMatrix.m03, y = projectionMatrix.m11 * view.y + projectionMatrix.m13;
+			return new Vector3((x + 1) / 2 * Screen.width, (y + 1) / 2 * Screen.height, view.z);
 		}
 
 		public Vector3 ScreenToWorldPoint(Vector3 point)
