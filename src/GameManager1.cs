@@ -1055,6 +1055,7 @@ gui.Label(439,674,114,114,"12",52);
 						}
 						else{
 							Application.LoadLevel("MainMenu");
+							startmovingBtnFlag=true;
 							GameStates.SetCurrent_State_TO(GAME_STATE.MAINMENU);
 							resetXYValues();
 							
@@ -1329,6 +1330,8 @@ gui.Label(439,674,114,114,"12",52);
 			{
 				resetXYValues();
 				
+				Time.timeScale = 1;
+				GameManager.instance.isBusy = false;
 				enableSound();
 				GameStates.SetCurrent_State_TO(GAME_STATE.INGAME);
 				

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -100,6 +101,16 @@ public class BoardTests
 		Engine.Seconds(12.5f);
 		Assert.True(Play.Logged("scene: Level 2"));
 		Assert.Equal(GAME_STATE.INGAME, GameStates.currentState);
+
+		// Next on the last level returns to the main menu, whose buttons move back in.
+		Play.StartLevel(15, 496, 871);
+		GameManager.instance.score = 100000;
+		GameManager.instance.totalNoOfJellies = 0;
+		Engine.Frames(2);
+		Play.Tap(477, 650);
+		Engine.Seconds(2.5f);
+		Assert.Equal(GAME_STATE.MAINMENU, GameStates.currentState);
+		Assert.Equal(460, Engine.Drawn.First(d => d.name == "BTN_PLAY_NORMAL").rect.y);
 	}
 
 	[Fact]

@@ -153,8 +153,11 @@ public class MenuTests
 		Play.StartLevel(1, 140, 260);
 		Play.Back();
 		Assert.Equal(GAME_STATE.PAUSEMENU, GameStates.currentState);
+		Assert.Equal(0, Time.timeScale);
 		Play.Back();
 		Assert.Equal(GAME_STATE.INGAME, GameStates.currentState);
+		Assert.Equal(1, Time.timeScale);
+		Assert.False(GameManager.instance.isBusy);
 		Engine.SendToAll("OnApplicationFocus", true);
 		Assert.Equal(GAME_STATE.PAUSEMENU, GameStates.currentState);
 	}
