@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -110,7 +109,7 @@ public class BoardTests
 		Play.Tap(477, 650);
 		Engine.Seconds(2.5f);
 		Assert.Equal(GAME_STATE.MAINMENU, GameStates.currentState);
-		Assert.Equal(460, Engine.Drawn.First(d => d.name == "BTN_PLAY_NORMAL").rect.y);
+		Assert.Equal(460, MenuTests.PlayButtonY());
 	}
 
 	[Fact]

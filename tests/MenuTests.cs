@@ -4,7 +4,7 @@ using Xunit;
 
 public class MenuTests
 {
-	static float PlayButtonY() { return Engine.Drawn.First(d => d.name == "BTN_PLAY_NORMAL").rect.y; }
+	internal static float PlayButtonY() { return Engine.Drawn.First(d => d.name == "BTN_PLAY_NORMAL").rect.y; }
 
 	[Fact]
 	public void StartShowsTheMenuWithMusicAdsAndSession()
