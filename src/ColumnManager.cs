@@ -41,7 +41,7 @@ public class ColumnManager : MonoBehaviour {
 	void Start () {
 		float width = Screen.width;
 		float height = Screen.height;
-		multiply = (float)width/(float)height;
+		multiply = width/height;
 			transform.localScale = new Vector3 (
 				1,1,1
 			);

@@ -19,7 +19,7 @@ public class Fonts
 
 		if( minusTex == null )
 		{
-			minusTex = (Resources.Load("Numbers/d") as Texture2D);
+			minusTex = Resources.Load("Numbers/d") as Texture2D;
 		}
 		string numberString = string.Empty + Mathf.Abs( number );
 		int strLen = numberString.Length;

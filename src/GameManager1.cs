@@ -111,12 +111,12 @@ public class GameManager1 : MonoBehaviour {
 	private LTRect infoBtnRect = new LTRect(205,880,80,80);
 	private LTRect backBtnRect = new LTRect(120,880,80,80);
 	private LTRect isoundBtnRect = new LTRect(290,880,80,80);
-	private LTRect levelobjectpopupRect = new LTRect(0+0,875,640,960);
+	private LTRect levelobjectpopupRect = new LTRect(0,875,640,960);
 	private LTRect levelSelectionBackBtnRect = new LTRect(34,20,98,98);
 	private LTRect soundBtnRect = new LTRect(515,1080,80,80);
 	private LTRect fbplayrBtnRect = new LTRect(410,1080,80,80);
 	
-	private LTRect pausepopupRect = new LTRect(0+0,875,640,960);
+	private LTRect pausepopupRect = new LTRect(0,875,640,960);
 	float textyellowbar;
 	
 	public float ypos = 135;
@@ -356,10 +356,10 @@ public class GameManager1 : MonoBehaviour {
 		
 		if(i%2==0)
 		{
-			gui.DrawTexture(0+0,0,640,88,IMAGE_TYPE.TEXT_TITLE_NEW01);
+			gui.DrawTexture(0,0,640,88,IMAGE_TYPE.TEXT_TITLE_NEW01);
 		}
 
-		gui.DrawTexture(0+0,0,640,88,IMAGE_TYPE.TEXT_TITLE_NEW02);
+		gui.DrawTexture(0,0,640,88,IMAGE_TYPE.TEXT_TITLE_NEW02);
 		
 		isDisplayscore = false;
 		
@@ -427,15 +427,15 @@ public class GameManager1 : MonoBehaviour {
 		if(SwapTwoObject.instance !=null)
 		{
 			// Two-digit counts start further left so they stay in line with the moves label.
-			if((noofMoves)<=9)
+			if(noofMoves<=9)
 			{
-				gui.Label(533,61.26f, 300, 55, ""+(noofMoves), 32, Color.black);
-				gui.Label(531,59.26f, 300, 55, ""+(noofMoves), 32, Color.white);
+				gui.Label(533,61.26f, 300, 55, ""+noofMoves, 32, Color.black);
+				gui.Label(531,59.26f, 300, 55, ""+noofMoves, 32, Color.white);
 			}
 			else
 			{
-				gui.Label(524,61.26f, 300, 55, ""+(noofMoves), 32, Color.black);
-				gui.Label(522,59.26f, 300, 55, ""+(noofMoves), 32, Color.white);
+				gui.Label(524,61.26f, 300, 55, ""+noofMoves, 32, Color.black);
+				gui.Label(522,59.26f, 300, 55, ""+noofMoves, 32, Color.white);
 			}
 			
 		}
@@ -498,9 +498,6 @@ public class GameManager1 : MonoBehaviour {
 		}
 		
 		GameObject.Find("BG").renderer.material.mainTexture = Resources.Load("TEXTURES/MAINMENUBG")as Texture2D;
-		
-		Color CurrentColor = GUI.color;
-		GUI.color = CurrentColor;
 		
 		// This uses the same blink cycle as Loading: the first title frame is shown for 1.0 s of
 		// every 1.5 s.
@@ -1163,7 +1160,7 @@ gui.Label(439,674,114,114,"12",52);
 	
 	IEnumerator startMovingPausePopup()
 	{
-		levelobjectpopupRect = new LTRect(0+0,875,640,960);
+		levelobjectpopupRect = new LTRect(0,875,640,960);
 		yield return new WaitForSeconds(0f);
 		LeanTween.move(pausepopupRect, new Vector2(0,0), 1.0f, new object[]{"ease", LeanTweenType.easeInOutBack, "onComplete", "catMoved", "onCompleteTarget", gameObject});
 		
@@ -1176,7 +1173,7 @@ gui.Label(439,674,114,114,"12",52);
 	
 	IEnumerator startMovingLevelPopup()
 	{
-		levelobjectpopupRect = new LTRect(0+0,875,640,960);
+		levelobjectpopupRect = new LTRect(0,875,640,960);
 		yield return new WaitForSeconds(0f);
 		
 		LeanTween.move(levelobjectpopupRect, new Vector2(0,0), 1.0f, new object[]{"ease", LeanTweenType.easeInOutBack, "onComplete", "catMoved", "onCompleteTarget", gameObject});
@@ -1187,7 +1184,7 @@ gui.Label(439,674,114,114,"12",52);
 	{
 		yield return new WaitForSeconds(0f);
 		// The popup slides up off-screen over 0.7 s, and Loading starts only after the slide ends.
-		LeanTween.move(levelobjectpopupRect, new Vector2(0,0+-875), 0.7f, new object[]{"ease", LeanTweenType.easeInOutBack, "onComplete", "catMoved", "onCompleteTarget", gameObject});
+		LeanTween.move(levelobjectpopupRect, new Vector2(0,-875), 0.7f, new object[]{"ease", LeanTweenType.easeInOutBack, "onComplete", "catMoved", "onCompleteTarget", gameObject});
 		
 		yield return new WaitForSeconds(0.7f);
 		GameStates.SetCurrent_State_TO(GAME_STATE.LOADING);

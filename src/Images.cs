@@ -20,9 +20,9 @@ public class Images : MonoBehaviour
 		// entries. A failed load stays null and is retried on the next call.
 		if (imageCache [IMAGE_ID] == null) {
 			if (imageCache.ContainsKey (IMAGE_ID)) {
-				imageCache [IMAGE_ID] = (Resources.Load ("TEXTURES/" + IMAGE_ID) as Texture2D);
+				imageCache [IMAGE_ID] = Resources.Load ("TEXTURES/" + IMAGE_ID) as Texture2D;
 			} else {
-				imageCache.Add (IMAGE_ID, (Resources.Load ("TEXTURES/" + IMAGE_ID) as Texture2D));
+				imageCache.Add (IMAGE_ID, Resources.Load ("TEXTURES/" + IMAGE_ID) as Texture2D);
 			}
 		}
 		return imageCache [IMAGE_ID] as Texture2D;

@@ -169,13 +169,13 @@ public class InGameController : MonoBehaviour {
 		if(GameManager1.SharedInstance.isPuzzleMode){
 		// Only raises the stored best level, so replaying an earlier level keeps it. A missing key
 		// reads as 0.
-		if(PlayerPrefs.GetInt("levelfinishedPuzzle")<=(GameManager1.SharedInstance.selectedlevelno)){
-				PlayerPrefs.SetInt("levelfinishedPuzzle", (GameManager1.SharedInstance.selectedlevelno));
+		if(PlayerPrefs.GetInt("levelfinishedPuzzle")<=GameManager1.SharedInstance.selectedlevelno){
+				PlayerPrefs.SetInt("levelfinishedPuzzle", GameManager1.SharedInstance.selectedlevelno);
 				}
 		}
 		else{
-				if(PlayerPrefs.GetInt("levelfinishedArcade")<=(GameManager1.SharedInstance.selectedlevelno)){
-				PlayerPrefs.SetInt("levelfinishedArcade", (GameManager1.SharedInstance.selectedlevelno));
+				if(PlayerPrefs.GetInt("levelfinishedArcade")<=GameManager1.SharedInstance.selectedlevelno){
+				PlayerPrefs.SetInt("levelfinishedArcade", GameManager1.SharedInstance.selectedlevelno);
 				}
 		}
 
