@@ -49,10 +49,10 @@ public class ColumnManager : MonoBehaviour {
 		gameColumns = new ColumnScript[numberOfColumns];
 		for (int d = 0;d < gameColumns.Length;d++) {
 			// Each column gets its own child object, named by index.
-			GameObject daggreroHolder = new GameObject (); 
-			gameColumns [d] = daggreroHolder.AddComponent<ColumnScript> ();
-			daggreroHolder.transform.parent = transform;
-			daggreroHolder.name = "Column " + d.ToString ();
+			GameObject columnHolder = new GameObject (); 
+			gameColumns [d] = columnHolder.AddComponent<ColumnScript> ();
+			columnHolder.transform.parent = transform;
+			columnHolder.name = "Column " + d.ToString ();
 
 			}
 

@@ -2,18 +2,18 @@ using UnityEngine;
 
 public class Fonts  
 {
-	static Texture2D[] coins;
+	static Texture2D[] digits;
 	static int totalDigits = 7;
 	static Texture minusTex;
 	public static void drawNumber(float xPos , float yPos , float width , float height , int number )
 	{
 		// Textures load once and are cached; slot 10 stays null.
-		if(coins == null)
+		if(digits == null)
 		{
-			coins = new Texture2D[ 11 ];
+			digits = new Texture2D[ 11 ];
 			for(int i = 0 ; i <= 9 ; i++)
 			{
-			coins[i] = Resources.Load("Numbers/" + i) as Texture2D;
+			digits[i] = Resources.Load("Numbers/" + i) as Texture2D;
 			}
 		}
 
@@ -37,7 +37,7 @@ public class Fonts
 		{
 			// Each character of the absolute value picks its digit texture, e.g. 305 draws images
 			// 3, 0, 5.
-			GUI.DrawTexture(new Rect(xPos + i1 * width , yPos , width , height), coins[int.Parse(numberString.Substring(i1,1))]);
+			GUI.DrawTexture(new Rect(xPos + i1 * width , yPos , width , height), digits[int.Parse(numberString.Substring(i1,1))]);
 		}
 	}
 }

@@ -107,14 +107,14 @@ public class GameManager1 : MonoBehaviour {
 	
 	private LTRect playBtnRect = new LTRect(138,970,363,90);
 	private LTRect exitBtnRect = new LTRect(138,1380,363,90);
-	private LTRect howtoplayrBtnRect = new LTRect(138,1080,363,90);
+	private LTRect howtoplayBtnRect = new LTRect(138,1080,363,90);
 	private LTRect infoBtnRect = new LTRect(205,880,80,80);
 	private LTRect backBtnRect = new LTRect(120,880,80,80);
 	private LTRect isoundBtnRect = new LTRect(290,880,80,80);
 	private LTRect levelobjectpopupRect = new LTRect(0,875,640,960);
 	private LTRect levelSelectionBackBtnRect = new LTRect(34,20,98,98);
 	private LTRect soundBtnRect = new LTRect(515,1080,80,80);
-	private LTRect fbplayrBtnRect = new LTRect(410,1080,80,80);
+	private LTRect facebookBtnRect = new LTRect(410,1080,80,80);
 	
 	private LTRect pausepopupRect = new LTRect(0,875,640,960);
 	float textyellowbar;
@@ -319,7 +319,7 @@ public class GameManager1 : MonoBehaviour {
 		GameStates.RegisterStates(GAME_STATE.PAUSEMENU,PauseMenu);
 		
 		GameStates.RegisterStates(GAME_STATE.LOADING,Loading);
-		GameStates.RegisterStates(GAME_STATE.HELP,Help1);
+		GameStates.RegisterStates(GAME_STATE.HELP,Help);
 		
 		
 	}
@@ -348,11 +348,11 @@ public class GameManager1 : MonoBehaviour {
 		gui.DrawTexture(0,0,640,960,IMAGE_TYPE.MAINMENUBG);
 		ellapsedTime_to_show = Time.time - startTime;
 		
-		int lKTime = (int)(ellapsedTime_to_show * 100.0f);
+		int elapsedHundredths = (int)(ellapsedTime_to_show * 100.0f);
 		// The elapsed time is in hundredths of a second, and i cycles 0, 1, 2 over each 1.5 s. The
 		// first title frame is drawn when i is 0 or 2, so it shows for 1.0 s of every 1.5 s. For
 		// example, 0.75 s gives 75, then 75 / 50 = 1, and the frame is hidden.
-		int  i = (lKTime % (50 + 50 + 50)) / 50;
+		int  i = (elapsedHundredths % (50 + 50 + 50)) / 50;
 		
 		if(i%2==0)
 		{
@@ -481,8 +481,8 @@ public class GameManager1 : MonoBehaviour {
 	{
 		ellapsedTime_to_show = Time.time - startTime;
 		
-		int lKTime = (int)(ellapsedTime_to_show * 100.0f);
-		int  i = (lKTime % (50 + 50 + 50)) / 50;
+		int elapsedHundredths = (int)(ellapsedTime_to_show * 100.0f);
+		int  i = (elapsedHundredths % (50 + 50 + 50)) / 50;
 		
 		GUI.depth = 1;
 		
@@ -515,7 +515,7 @@ public class GameManager1 : MonoBehaviour {
 			PlayBtnClicked = true;
 			StartCoroutine(startMovingButtonsDown());
 		}
-		if(gui.Button(howtoplayrBtnRect.rect.x,howtoplayrBtnRect.rect.y,howtoplayrBtnRect.rect.width,howtoplayrBtnRect.rect.height,IMAGE_TYPE.BTN_HOWTOPLAY_NORMAL,IMAGE_TYPE.BTN_HOWTOPLAY_ACTIVE))
+		if(gui.Button(howtoplayBtnRect.rect.x,howtoplayBtnRect.rect.y,howtoplayBtnRect.rect.width,howtoplayBtnRect.rect.height,IMAGE_TYPE.BTN_HOWTOPLAY_NORMAL,IMAGE_TYPE.BTN_HOWTOPLAY_ACTIVE))
 		{
 			GameObject.Find("BG").renderer.material.mainTexture = Resources.Load("TEXTURES/TEX_LOADINGBG")as Texture2D;
 			FlurryIntegration.SharedInstance.LogEventsFlurry("HOWTOPLAY");
@@ -531,7 +531,7 @@ public class GameManager1 : MonoBehaviour {
 		}
 		
 		
-		if(gui.Button(fbplayrBtnRect.rect.x,fbplayrBtnRect.rect.y,fbplayrBtnRect.rect.width,fbplayrBtnRect.rect.height,IMAGE_TYPE.BTN_FACEBOOK_NORMAL ,IMAGE_TYPE.BTN_FACEBOOK_ACTIVE))
+		if(gui.Button(facebookBtnRect.rect.x,facebookBtnRect.rect.y,facebookBtnRect.rect.width,facebookBtnRect.rect.height,IMAGE_TYPE.BTN_FACEBOOK_NORMAL ,IMAGE_TYPE.BTN_FACEBOOK_ACTIVE))
 		{
 			Application.OpenURL("https://www.facebook.com/examplestudio");
 		}
@@ -589,8 +589,8 @@ public class GameManager1 : MonoBehaviour {
 		leveldone = PlayerPrefs.GetInt("levelfinishedArcade");
 		ellapsedTime_to_show = Time.time - startTime;
 		
-		int lKTime = (int)(ellapsedTime_to_show * 100.0f);
-		int  i = (lKTime % (50 + 50 + 50)) / 50;
+		int elapsedHundredths = (int)(ellapsedTime_to_show * 100.0f);
+		int  i = (elapsedHundredths % (50 + 50 + 50)) / 50;
 		
 		GUI.depth = 1;
 		
@@ -903,7 +903,7 @@ gui.Label(439,674,114,114,"12",52);
 		}
 	}
 	
-	public void Help1()
+	public void Help()
 	{
 		gui.setGUIScale();
 		
@@ -924,9 +924,9 @@ gui.Label(439,674,114,114,"12",52);
 	public void LevelComplete()
 	{
 		
-		GameObject camFront=GameObject.Find("Column Manager");
+		GameObject columnManager=GameObject.Find("Column Manager");
 		
-		iTween.MoveTo(camFront.gameObject,new Vector3(camFront.transform.position.x,-10,0),2.0f);
+		iTween.MoveTo(columnManager,new Vector3(columnManager.transform.position.x,-10,0),2.0f);
 		
 		
 		gui.setGUIScale();
@@ -1211,7 +1211,7 @@ gui.Label(439,674,114,114,"12",52);
 	{
 		// Each button starts moving 0.31 s after the previous one and travels for 0.3 s. The
 		// buttons therefore leave one after another rather than together.
-		LeanTween.move(fbplayrBtnRect,new Vector3(410,1000,0),0.3f, new object[]{"ease", LeanTweenType.easeInOutBack, "onComplete", "catMoved", "onCompleteTarget", gameObject});
+		LeanTween.move(facebookBtnRect,new Vector3(410,1000,0),0.3f, new object[]{"ease", LeanTweenType.easeInOutBack, "onComplete", "catMoved", "onCompleteTarget", gameObject});
 		yield return new WaitForSeconds(0.31f);
 
 		LeanTween.move(soundBtnRect,new Vector3(515,1000,0),0.3f, new object[]{"ease", LeanTweenType.easeInOutBack, "onComplete", "catMoved", "onCompleteTarget", gameObject});
@@ -1219,7 +1219,7 @@ gui.Label(439,674,114,114,"12",52);
 		yield return new WaitForSeconds(0.31f);
 		LeanTween.move(exitBtnRect,new Vector3(138,1000,0),0.3f, new object[]{"ease", LeanTweenType.easeInOutBack, "onComplete", "catMoved", "onCompleteTarget", gameObject});
 		yield return new WaitForSeconds(0.31f);
-		LeanTween.move(howtoplayrBtnRect,new Vector2(138,1000),0.3f, new object[]{"ease", LeanTweenType.easeInOutBack, "onComplete", "catMoved", "onCompleteTarget", gameObject});
+		LeanTween.move(howtoplayBtnRect,new Vector2(138,1000),0.3f, new object[]{"ease", LeanTweenType.easeInOutBack, "onComplete", "catMoved", "onCompleteTarget", gameObject});
 		yield return new WaitForSeconds(0.3f);
 		LeanTween.move(playBtnRect,new Vector2(138,1000),0.3f, new object[]{"ease", LeanTweenType.easeInOutBack, "onComplete", "catMoved", "onCompleteTarget", gameObject});
 		
@@ -1262,7 +1262,7 @@ gui.Label(439,674,114,114,"12",52);
 		LeanTween.move(playBtnRect,new Vector2(138,460),1f, new object[]{"ease", LeanTweenType.easeInOutBack, "onComplete", "catMoved", "onCompleteTarget", gameObject});
 		
 		yield return new WaitForSeconds(0.22f);
-		LeanTween.move(howtoplayrBtnRect, new Vector2(138,574), 1f, new object[]{"ease", LeanTweenType.easeInOutBack, "onComplete", "catMoved", "onCompleteTarget", gameObject});
+		LeanTween.move(howtoplayBtnRect, new Vector2(138,574), 1f, new object[]{"ease", LeanTweenType.easeInOutBack, "onComplete", "catMoved", "onCompleteTarget", gameObject});
 		yield return new WaitForSeconds(0.22f);
 		
 		LeanTween.move(exitBtnRect, new Vector2(138,688), 1f, new object[]{"ease", LeanTweenType.easeInOutBack, "onComplete", "catMoved", "onCompleteTarget", gameObject});
@@ -1272,7 +1272,7 @@ gui.Label(439,674,114,114,"12",52);
 		
 		yield return new WaitForSeconds(0.1f);
 		
-		LeanTween.move(fbplayrBtnRect, new Vector2(410,800), 1f, new object[]{"ease", LeanTweenType.easeInOutBack, "onComplete", "catMoved", "onCompleteTarget", gameObject});
+		LeanTween.move(facebookBtnRect, new Vector2(410,800), 1f, new object[]{"ease", LeanTweenType.easeInOutBack, "onComplete", "catMoved", "onCompleteTarget", gameObject});
 		
 	}
 	/// <summary>
