@@ -9,7 +9,7 @@ public class GUIManager : MonoBehaviour
 
 		void PopUp_Exit ()
 		{
-				gui.DrawTexture(0, 0, 640, 960, IMAGE_TYPE.TEX_BLACK);
+				gui.DrawTexture(0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_BLACK);
 		
 				gui.DrawTexture (50 , 263 , 540 , 392 , IMAGE_TYPE.COMMON_POPUP);
 				gui.DrawTexture (62, 287, 506, 97, IMAGE_TYPE.TEXT_EXIT);

@@ -111,12 +111,12 @@ public class GameManager1 : MonoBehaviour {
 	private LTRect infoBtnRect = new LTRect(205,880,80,80);
 	private LTRect backBtnRect = new LTRect(120,880,80,80);
 	private LTRect isoundBtnRect = new LTRect(290,880,80,80);
-	private LTRect levelobjectpopupRect = new LTRect(0,875,640,960);
+	private LTRect levelobjectpopupRect = new LTRect(0,875,Constants.customWidth,Constants.customHeight);
 	private LTRect levelSelectionBackBtnRect = new LTRect(34,20,98,98);
 	private LTRect soundBtnRect = new LTRect(515,1080,80,80);
 	private LTRect facebookBtnRect = new LTRect(410,1080,80,80);
 	
-	private LTRect pausepopupRect = new LTRect(0,875,640,960);
+	private LTRect pausepopupRect = new LTRect(0,875,Constants.customWidth,Constants.customHeight);
 	float textyellowbar;
 	
 	public float ypos = 135;
@@ -336,7 +336,7 @@ public class GameManager1 : MonoBehaviour {
 		// All drawing uses a 640×960 layout, which setGUIScale maps to the real screen.
 		gui.setGUIScale();
 		
-		gui.DrawTexture(0,0,640,960,IMAGE_TYPE.TEXT_NINEGAME);
+		gui.DrawTexture(0,0,Constants.customWidth,Constants.customHeight,IMAGE_TYPE.TEXT_NINEGAME);
 		
 		
 	}
@@ -345,7 +345,7 @@ public class GameManager1 : MonoBehaviour {
 	public void Loading()
 	{
 		gui.setGUIScale();
-		gui.DrawTexture(0,0,640,960,IMAGE_TYPE.MAINMENUBG);
+		gui.DrawTexture(0,0,Constants.customWidth,Constants.customHeight,IMAGE_TYPE.MAINMENUBG);
 		ellapsedTime_to_show = Time.time - startTime;
 		
 		int elapsedHundredths = (int)(ellapsedTime_to_show * 100.0f);
@@ -356,10 +356,10 @@ public class GameManager1 : MonoBehaviour {
 		
 		if(i%2==0)
 		{
-			gui.DrawTexture(0,0,640,88,IMAGE_TYPE.TEXT_TITLE_NEW01);
+			gui.DrawTexture(0,0,Constants.customWidth,88,IMAGE_TYPE.TEXT_TITLE_NEW01);
 		}
 
-		gui.DrawTexture(0,0,640,88,IMAGE_TYPE.TEXT_TITLE_NEW02);
+		gui.DrawTexture(0,0,Constants.customWidth,88,IMAGE_TYPE.TEXT_TITLE_NEW02);
 		
 		isDisplayscore = false;
 		
@@ -503,10 +503,10 @@ public class GameManager1 : MonoBehaviour {
 		// every 1.5 s.
 		if(i%2==0)
 		{
-			gui.DrawTexture(0,0,640,88,IMAGE_TYPE.TEXT_TITLE_NEW01);
+			gui.DrawTexture(0,0,Constants.customWidth,88,IMAGE_TYPE.TEXT_TITLE_NEW01);
 		}
 
-		gui.DrawTexture(0,0,640,88,IMAGE_TYPE.TEXT_TITLE_NEW02);
+		gui.DrawTexture(0,0,Constants.customWidth,88,IMAGE_TYPE.TEXT_TITLE_NEW02);
 		
 		
 		if(gui.Button(playBtnRect.rect.x,playBtnRect.rect.y,playBtnRect.rect.width,playBtnRect.rect.height,IMAGE_TYPE.BTN_PLAY_NORMAL,IMAGE_TYPE.BTN_PLAY_ACTIVE))
@@ -582,7 +582,7 @@ public class GameManager1 : MonoBehaviour {
 	public void LevelSelection()
 	{
 		gui.setGUIScale();
-		gui.DrawTexture(0,0,640,960,IMAGE_TYPE.LEVELSBG);
+		gui.DrawTexture(0,0,Constants.customWidth,Constants.customHeight,IMAGE_TYPE.LEVELSBG);
 		
 		// This is the highest level finished, saved in LevelComplete. It is 0 on a first run
 		// because Start creates the key.
@@ -598,10 +598,10 @@ public class GameManager1 : MonoBehaviour {
 		
 		if(i%2==0)
 		{
-			gui.DrawTexture(0,0,640,88,IMAGE_TYPE.TEXT_TITLE_NEW01);
+			gui.DrawTexture(0,0,Constants.customWidth,88,IMAGE_TYPE.TEXT_TITLE_NEW01);
 		}
 
-		gui.DrawTexture(0,0,640,88,IMAGE_TYPE.TEXT_TITLE_NEW02);
+		gui.DrawTexture(0,0,Constants.customWidth,88,IMAGE_TYPE.TEXT_TITLE_NEW02);
 		gui.DrawTexture(175 ,94 ,280,72,IMAGE_TYPE.TEXT_LEVELSTIT);
 		if(gui.Button(34,20,98,98,IMAGE_TYPE.BTN_BACK_NORMAL,IMAGE_TYPE.BTN_BACK_ACTIVE))
 		{
@@ -845,7 +845,7 @@ gui.Label(439,674,114,114,"12",52);
 		}
 		gui.setGUIScale();
 		
-		gui.DrawTexture(0,0,640,960,IMAGE_TYPE.TEX_BLACK);
+		gui.DrawTexture(0,0,Constants.customWidth,Constants.customHeight,IMAGE_TYPE.TEX_BLACK);
 		
 		gui.DrawTexture(50 ,263,540 ,392,IMAGE_TYPE.COMMON_POPUP);
 		
@@ -907,7 +907,7 @@ gui.Label(439,674,114,114,"12",52);
 	{
 		gui.setGUIScale();
 		
-		gui.DrawTexture(0 ,0,640,960,IMAGE_TYPE.TEXT_HELP);
+		gui.DrawTexture(0 ,0,Constants.customWidth,Constants.customHeight,IMAGE_TYPE.TEXT_HELP);
 		
 		
 		if(gui.Button(20,20,80,80,IMAGE_TYPE.BTN_BACK_NORMAL,IMAGE_TYPE.BTN_BACK_ACTIVE))
@@ -931,7 +931,7 @@ gui.Label(439,674,114,114,"12",52);
 		
 		gui.setGUIScale();
 		
-		gui.DrawTexture(0,0,640,960,IMAGE_TYPE.TEX_BLACK);
+		gui.DrawTexture(0,0,Constants.customWidth,Constants.customHeight,IMAGE_TYPE.TEX_BLACK);
 		
 		gui.DrawTexture(50 ,263,540 ,392,IMAGE_TYPE.LEVEL_WIN_POPUP);
 		
@@ -1160,7 +1160,7 @@ gui.Label(439,674,114,114,"12",52);
 	
 	IEnumerator startMovingPausePopup()
 	{
-		levelobjectpopupRect = new LTRect(0,875,640,960);
+		levelobjectpopupRect = new LTRect(0,875,Constants.customWidth,Constants.customHeight);
 		yield return new WaitForSeconds(0f);
 		LeanTween.move(pausepopupRect, new Vector2(0,0), 1.0f, new object[]{"ease", LeanTweenType.easeInOutBack, "onComplete", "catMoved", "onCompleteTarget", gameObject});
 		
@@ -1173,7 +1173,7 @@ gui.Label(439,674,114,114,"12",52);
 	
 	IEnumerator startMovingLevelPopup()
 	{
-		levelobjectpopupRect = new LTRect(0,875,640,960);
+		levelobjectpopupRect = new LTRect(0,875,Constants.customWidth,Constants.customHeight);
 		yield return new WaitForSeconds(0f);
 		
 		LeanTween.move(levelobjectpopupRect, new Vector2(0,0), 1.0f, new object[]{"ease", LeanTweenType.easeInOutBack, "onComplete", "catMoved", "onCompleteTarget", gameObject});
