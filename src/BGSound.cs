@@ -25,7 +25,7 @@ public class BGSound : MonoBehaviour {
 
 	public void PlayBGSound()
 	{
-		// The third argument is passed as true, presumably looping the background track.
+		// The third argument, true, loops the background track.
 		MySound.playSound(SOUND_CLIP.BG, transform, true);
 	}
 	
